@@ -50,6 +50,7 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 		// loop below starts at index 1.
 		if(PlayerPrefs.GetInt("UnLockedLevels",0)==0)
 		{PlayerPrefs.SetInt("UnLockedLevels",1);}
+		unlockedLevels = PlayerPrefs.GetInt("UnLockedLevels");
 
 		LevelLockDisplay();
 		
