@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -12,6 +14,19 @@ public abstract class SceneTest
 		Scenes.Register ();
 		Host.Load (0);
 		PlayerPrefs.DeleteAll ();
+	}
+
+	protected static string Logged (Action act)
+	{
+		var log = new StringWriter ();
+		var console = Console.Out;
+		Console.SetOut (log);
+		try {
+			act ();
+		} finally {
+			Console.SetOut (console);
+		}
+		return log.ToString ();
 	}
 
 	protected static (float, float, float) Position (Transform t) => (t.position.x, t.position.y, t.position.z);
