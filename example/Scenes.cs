@@ -61,9 +61,7 @@ public static class Scenes
 		var sound = soundObject.AddComponent<SoundManager> ();
 		sound.fireClip = new AudioClip { name = "fire" };
 		sound.workingClip = new AudioClip { name = "working" };
-		var complete = Make ("GameComplete").AddComponent<GameCompleteScript> ();
-		complete.levelCompletePanel = Make ("LevelCompletePanel", active: false);
-		complete.levelFailPanel = Make ("LevelFailPanel", active: false);
+		var complete = Completion ();
 		var camera = Make ("Main Camera", tag: "MainCamera");
 		camera.AddComponent<Camera> ();
 		camera.AddComponent<InternalCamScript> ();
@@ -142,7 +140,16 @@ public static class Scenes
 		return vehicle;
 	}
 
-	static void Parking (string name, GameObject level, bool shown) =>
+	public static GameCompleteScript Completion ()
+	{
+		var complete = Make ("GameComplete").AddComponent<GameCompleteScript> ();
+		complete.levelCompletePanel = Make ("LevelCompletePanel", active: false);
+		complete.levelFailPanel = Make ("LevelFailPanel", active: false);
+		return complete;
+	}
+
+	/// <summary>A parking whose child 0 is its park trigger, shown as its marker.</summary>
+	public static void Parking (string name, GameObject level, bool shown) =>
 		Make ("Marker", Make (name, level), shown, "park").AddComponent<Collider> ();
 
 	static GameObject Dialogue (string name, GameObject level)
