@@ -25,7 +25,6 @@ public class QuarryTests : SceneTest
 
 public class QuarryJobTests : SceneTest
 {
-	static bool Shown (string parking) => GameObject.Find (parking).transform.GetChild (0).gameObject.activeSelf;
 	static Slider Slider (string name) => GameObject.Find (name).GetComponent<Slider> ();
 	static AudioSource WorkingSound => GameObject.Find ("Game play Sound").GetComponent<AudioSource> ();
 

@@ -31,6 +31,9 @@ public abstract class SceneTest
 
 	protected static (float, float, float) Position (Transform t) => (t.position.x, t.position.y, t.position.z);
 
+	/// <summary>Whether the parking's marker, its park trigger, is shown.</summary>
+	protected static bool Shown (string parking) => Scenes.Park (parking).gameObject.activeSelf;
+
 	protected static GameObject Vehicle (string name) => GameObject.Find ("VehicleManager").transform.FindChild (name).gameObject;
 
 	/// <summary>The gameplay scene with level 1 started.</summary>

@@ -144,8 +144,8 @@ public class ScriptTests : SceneTest
 		Host.Step (0.1f);
 
 		crane.gameObject.SendMessage ("OnTriggerEnter", Scenes.Park ("MainParking"));
-		Assert.True (GameObject.Find ("damagecar1parking").transform.GetChild (0).gameObject.activeSelf);
-		Assert.True (GameObject.Find ("damagecar2parking").transform.GetChild (0).gameObject.activeSelf);
+		Assert.True (Shown ("damagecar1parking"));
+		Assert.True (Shown ("damagecar2parking"));
 
 		foreach (var (car, parking, parked) in new [] { ("car2", "damagecar2parking", crane.damagecar2park), ("car1", "damagecar1parking", crane.damagecar1park) }) {
 			var damaged = Scenes.Make (car, tag: "damagecar", position: ahead);
@@ -161,7 +161,7 @@ public class ScriptTests : SceneTest
 			Assert.Equal (Xyz (carried.transform.position), Xyz (parked.transform.position));
 		}
 		Host.Step (0.1f);
-		Assert.True (GameObject.Find ("craneparking").transform.GetChild (0).gameObject.activeSelf);
+		Assert.True (Shown ("craneparking"));
 		complete.levelCompletePanel.SetActive (false);
 		crane.gameObject.SendMessage ("OnTriggerEnter", Scenes.Park ("craneparking"));
 		Assert.True (complete.levelCompletePanel.activeSelf);
@@ -190,7 +190,7 @@ public class ScriptTests : SceneTest
 		Assert.False (loader.loaderice.activeSelf);
 		Assert.Equal ((2f, 1f, 0f), Xyz (loader.parkedice1.transform.position));
 		Host.Step (0.1f);
-		Assert.True (GameObject.Find ("loaderparking").transform.GetChild (0).gameObject.activeSelf);
+		Assert.True (Shown ("loaderparking"));
 		Assert.True (complete.levelCompletePanel.activeSelf);
 	}
 
