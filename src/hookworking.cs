@@ -38,7 +38,7 @@ public class hookworking : MonoBehaviour {
 			doneflag=true;
 		}
 		Debug.DrawRay(hook.transform.position,hook.transform.forward*distance);
-		if(Physics.Raycast(hook.transform.position,hook.transform.forward * distance,out hit))
+		if(Physics.Raycast(hook.transform.position,hook.transform.forward,out hit,distance))
 		{
 			print("hit collider in hook : "+hit.collider.tag);
 			if(hit.collider.tag == "damagecar" && !damagecarpicked){
@@ -68,14 +68,12 @@ public class hookworking : MonoBehaviour {
 				// The carried car is known from which hook copy is active. The parked copy takes
 				// the hook copy's pose.
 				if(hookcar2.activeSelf){
-				gamecond.LevelComp();
 					hookcar2.SetActive(false);
 					damagecar2park.SetActive(true);
 					damagecar2park.transform.position=hookcar2.transform.position;
 					damagecar2park.transform.rotation=hookcar2.transform.rotation;
 				}
 					else {
-						gamecond.LevelComp();
 						hookcar1.SetActive(false);
 						damagecar1park.SetActive(true);
 						damagecar1park.transform.position=hookcar1.transform.position;

@@ -140,7 +140,8 @@ public class ScriptTests : SceneTest
 		crane.hookcar2 = Scenes.Make ("car2", crane.hook, false, position: new Vector3 (-1, 8, 0));
 		crane.damagecar1park = Scenes.Make ("car1parked", active: false);
 		crane.damagecar2park = Scenes.Make ("car2parked", active: false);
-		var ahead = new Vector3 (0, 10, 5);
+		// Reach ahead of the hook is 1 while empty and 2 while carrying.
+		Vector3 near = new Vector3 (0, 10, 1), ahead = new Vector3 (0, 10, 2);
 		Host.Step (0.1f);
 
 		crane.gameObject.SendMessage ("OnTriggerEnter", Scenes.Park ("MainParking"));
@@ -151,6 +152,9 @@ public class ScriptTests : SceneTest
 			var damaged = Scenes.Make (car, tag: "damagecar", position: ahead);
 			damaged.AddComponent<Collider> ();
 			Host.Step (0.1f);
+			Assert.True (damaged.activeSelf);
+			damaged.transform.position = near;
+			Host.Step (0.1f);
 			Assert.False (damaged.activeSelf);
 			var carried = crane.hook.transform.FindChild (car).gameObject;
 			Assert.True (carried.activeSelf);
@@ -159,10 +163,10 @@ public class ScriptTests : SceneTest
 			Assert.False (carried.activeSelf);
 			Assert.True (parked.activeSelf);
 			Assert.Equal (Xyz (carried.transform.position), Xyz (parked.transform.position));
+			Assert.False (complete.levelCompletePanel.activeSelf);
 		}
 		Host.Step (0.1f);
 		Assert.True (Shown ("craneparking"));
-		complete.levelCompletePanel.SetActive (false);
 		crane.gameObject.SendMessage ("OnTriggerEnter", Scenes.Park ("craneparking"));
 		Assert.True (complete.levelCompletePanel.activeSelf);
 	}
