@@ -19,7 +19,7 @@ public class ChangeChainTexture : MonoBehaviour {
 				|| carscript.wheels.transform.GetChild (0).GetComponent<WheelCollider> ().rpm < -0.2) {
 				// Offset is time times rpm, so a change in rpm jumps the texture rather than only
 				// changing its speed.
-				transform.GetComponent<Renderer>().GetComponent<Renderer>().material.mainTextureOffset = new Vector2(0,Time.time*carscript.wheels.transform.GetChild(0).GetComponent<WheelCollider>().rpm);
+				transform.GetComponent<Renderer>().material.mainTextureOffset = new Vector2(0,Time.time*carscript.wheels.transform.GetChild(0).GetComponent<WheelCollider>().rpm);
 			}
 		}
 	}
