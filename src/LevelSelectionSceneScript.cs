@@ -84,26 +84,26 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 	}
 
 
-	public void CheckLevelLocked(int temp)
+	public void CheckLevelLocked(int pictureIndex)
 	{
 			Debug.Log (unlockedLevels);
 			GetComponent<AudioSource>().PlayOneShot(sound_touch);
-		// temp is a 0-based picture index, so index i counts as open while i is below
+		// pictureIndex is 0-based, so picture i counts as open while i is below
 		// unlockedLevels.
-		if(temp < unlockedLevels){
+		if(pictureIndex < unlockedLevels){
 		
 		if(Application.platform == RuntimePlatform.Android && !Application.isEditor)
 		{
 		}
 			// Stored level is 1-based and the scene index is picture index plus 2. For example,
 			// picture 0 saves LevelNo 1 and loads build scene 2.
-			PlayerPrefs.SetInt("LevelNo",temp + 1) ;
+			PlayerPrefs.SetInt("LevelNo",pictureIndex + 1) ;
 			PlayerPrefs.Save();
 				loading.SetActive(true);
-			Application.LoadLevel(temp + 2);
+			Application.LoadLevel(pictureIndex + 2);
 		}
 		else{
-				Debug.Log(temp);
+				Debug.Log(pictureIndex);
 		
 			}
 
