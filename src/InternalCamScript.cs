@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class InternalCamScript : MonoBehaviour {
 
 	public GameObject[] Cameras;
-	GameObject temp;
+	GameObject trackedVehicle;
 	public GameObject TargetVehicle;
 	public static int camNum = 1;
 	public GameObject intrnalCm;
@@ -25,9 +25,9 @@ public class InternalCamScript : MonoBehaviour {
 		// Picks the Maincar object only while its Rigidbody is not kinematic; otherwise falls back
 		// to Trucks.
 		if (GameObject.FindGameObjectWithTag ("Maincar") && !GameObject.FindGameObjectWithTag ("Maincar").GetComponent<Rigidbody> ().isKinematic) {
-			temp = GameObject.FindGameObjectWithTag ("Maincar");
+			trackedVehicle = GameObject.FindGameObjectWithTag ("Maincar");
 		} else {
-			temp = GameObject.FindGameObjectWithTag ("Trucks");
+			trackedVehicle = GameObject.FindGameObjectWithTag ("Trucks");
 		}
 	}
 	public void IntercamEn()

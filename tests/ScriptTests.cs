@@ -223,7 +223,7 @@ public class ScriptTests : SceneTest
 		var car = Scenes.Make ("Car", tag: "Maincar");
 		var body = car.AddComponent<Rigidbody> ();
 		body.isKinematic = true;
-		var tracked = typeof (InternalCamScript).GetField ("temp", BindingFlags.NonPublic | BindingFlags.Instance);
+		var tracked = typeof (InternalCamScript).GetField ("trackedVehicle", BindingFlags.NonPublic | BindingFlags.Instance);
 
 		Host.Step (0.1f);
 		Assert.Same (sound, cam.sound1);
