@@ -14,7 +14,7 @@ public class hookworking : MonoBehaviour {
 	public GameObject damagecar2park;
 	GameObject  damagecar1;
 	GameObject damagecar2;
-	GameObject  cranepaking;
+	GameObject  craneparking;
 	public GameCompleteScript gamecond;
 	bool doneflag;
 	bool done, done1;
@@ -24,7 +24,7 @@ public class hookworking : MonoBehaviour {
 	Mainparking = GameObject.Find("MainParking");
 	cardamage1parking = GameObject.Find("damagecar1parking");
 	cardamage2parking = GameObject.Find("damagecar2parking");
-	cranepaking = GameObject.Find ("craneparking");
+	craneparking = GameObject.Find ("craneparking");
 	
 	}
 	
@@ -34,7 +34,7 @@ public class hookworking : MonoBehaviour {
 		print("car counter : "+carcount);
 		// Once two cars are dropped, the crane parking marker is shown a single time.
 		if(carcount==2 && !doneflag){
-			cranepaking.transform.GetChild (0).gameObject.SetActive(true);
+			craneparking.transform.GetChild (0).gameObject.SetActive(true);
 			doneflag=true;
 		}
 		Debug.DrawRay(hook.transform.position,hook.transform.forward*distance);
