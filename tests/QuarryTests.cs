@@ -21,10 +21,7 @@ public class QuarryTests : SceneTest
 		Host.Step (0.1f);
 		Assert.Equal (Position (dumper.transform.FindChild ("CamerasPos").GetChild (0)), Position (Camera.main.transform));
 	}
-}
 
-public class QuarryJobTests : SceneTest
-{
 	static Slider Slider (string name) => GameObject.Find (name).GetComponent<Slider> ();
 	static AudioSource WorkingSound => GameObject.Find ("Game play Sound").GetComponent<AudioSource> ();
 
